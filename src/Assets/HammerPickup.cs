@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class HammerPickup : MonoBehaviour {
+	public GameObject		manager;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnCollisionEnter(Collision Bumpy)
+	{
+		if(Bumpy.gameObject.tag == "Player")
+		{
+			Bumpy.gameObject.GetComponent<BasicPlayer>().pickedHammerUp = true;
+			manager.GetComponent<ButtonDoorManager>().moveWalls = true;
+			Destroy(gameObject);
+		}
+	}
+}
