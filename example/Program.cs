@@ -54,10 +54,11 @@ public static class Program
 			output.AppendLine("label: " + label);
 		foreach (var live in Engine.objects)
 		{
+			var look = Look(live);
 			if (!before.TryGetValue(live, out var was))
-				output.AppendLine("appears: " + Look(live));
-			else if (was != Look(live))
-				output.AppendLine(Look(live));
+				output.AppendLine("appears: " + look);
+			else if (was != look)
+				output.AppendLine(look);
 		}
 		foreach (var gone in before.Keys.Except(Engine.objects))
 			output.AppendLine("gone: " + gone.name);
