@@ -50,8 +50,8 @@ public static class Program
 		}
 		for (int i = 0; i < frames && !Application.quit; i++)
 			Engine.Frame();
-		foreach (var label in GUI.labels)
-			output.AppendLine("label: " + label);
+		for (int i = 0; i < GUI.labels.Count; i++)
+			output.AppendLine("label " + GUI.positions[i] + ": " + GUI.labels[i]);
 		foreach (var live in Engine.objects)
 		{
 			var look = Look(live);

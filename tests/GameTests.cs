@@ -27,12 +27,20 @@ public class GameTests
 			.Where(line => line.StartsWith("appears: ")).Select(line => line.Substring(9, line.IndexOf(" turned") - 9)).ToArray();
 	}
 
+	// every label is drawn whole on the screen
+	static void AssertOnScreen()
+	{
+		foreach (var position in GUI.positions)
+			Assert.True(position.x >= 0 && position.x + position.width <= Screen.width, position.ToString());
+	}
+
 	static void AssertRoom(string trigger, Vector3 cameraPos, string hint, string clip)
 	{
 		Program.Step("touch " + trigger);
 		var camera = GameObject.Find("Main Camera");
 		Assert.Equal(cameraPos, camera.transform.position);
 		Assert.Contains(hint, GUI.labels);
+		AssertOnScreen();
 		Assert.Equal(clip, camera.GetComponent<AudioSource>().clip.name);
 		Assert.True(camera.GetComponent<AudioSource>().isPlaying);
 		Assert.Null(GameObject.Find(trigger));
@@ -215,6 +223,14 @@ public class GameTests
 		Assert.True(Get<BasicPlayer>("Player").pickedHammerUp);
 		Assert.NotEqual(at, wall.position);
 		Assert.Null(GameObject.Find("Hammer"));
+		// the walls swing to and fro, at most twice distance / speed from where they were
+		var movement = Get<WallMovement>("Wall1");
+		var swing = 2 * movement.distance / movement.speed;
+		for (int i = 0; i < 8; i++)
+		{
+			Program.Step("50");
+			Assert.InRange(wall.position.z - at.z, -swing, swing);
+		}
 	}
 
 	[Fact]
@@ -243,5 +259,6 @@ public class GameTests
 		Assert.Equal(0, player.transform.eulerAngles.y);
 		Assert.Equal(new Vector3(80, 30, 80), GameObject.Find("Main Camera").transform.position);
 		Assert.Equal(new[] { "congratulations", "Your time was: " + time + ". Thanks for playing! Press ESC to quit." }, GUI.labels);
+		AssertOnScreen();
 	}
 }

@@ -145,22 +145,22 @@ public class BasicPlayer : MonoBehaviour {
 		}
 		if(isDone)
 		{
-			GUI.Label(new Rect(Screen.width - (congratulations.width/2), 30,congratulations.width + 5, congratulations.height + 5), congratulations);
-			GUI.Label(new Rect(Screen.width - 50, Screen.height - 30, 200, 40), "Your time was: " + timer.ToString() + ". Thanks for playing! Press ESC to quit.");
+			GUI.Label(new Rect(Screen.width/2 - (congratulations.width/2), 30,congratulations.width + 5, congratulations.height + 5), congratulations);
+			GUI.Label(new Rect(Screen.width/2 - 100, Screen.height - 30, 200, 40), "Your time was: " + timer.ToString() + ". Thanks for playing! Press ESC to quit.");
 		}
 		
 		//gui stuff
 		if(otherSideBool)
 		{
-			GUI.Label(new Rect(Screen.width - (otherSide.width/2), 40,otherSide.width + 5, otherSide.height + 5), otherSide);
+			GUI.Label(new Rect(Screen.width/2 - (otherSide.width/2), 40,otherSide.width + 5, otherSide.height + 5), otherSide);
 		}
 		if(catchBallsBool)
 		{
-			GUI.Label(new Rect(Screen.width - (catchBalls.width/2), 40,catchBalls.width + 5, catchBalls.height + 5), catchBalls);
+			GUI.Label(new Rect(Screen.width/2 - (catchBalls.width/2), 40,catchBalls.width + 5, catchBalls.height + 5), catchBalls);
 		}
 		if(hammerTimeBool)
 		{
-			GUI.Label(new Rect(Screen.width - (hammerTime.width/2), 40,hammerTime.width + 5, hammerTime.height + 5), hammerTime);
+			GUI.Label(new Rect(Screen.width/2 - (hammerTime.width/2), 40,hammerTime.width + 5, hammerTime.height + 5), hammerTime);
 		}
 	}
 }

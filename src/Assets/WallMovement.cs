@@ -14,7 +14,7 @@ public class WallMovement : MonoBehaviour {
 	void Update () {
 		if(movement)
 		{
-			transform.Translate(new Vector3(0, 0, (Mathf.Sin(Time.time * speed)) * distance));
+			transform.Translate(new Vector3(0, 0, (Mathf.Sin(Time.time * speed)) * distance * Time.deltaTime));
 		}
 	}
 }

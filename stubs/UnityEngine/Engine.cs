@@ -40,8 +40,19 @@ namespace UnityEngine
 
 	public struct Rect
 	{
+		public float x, y, width, height;
+
 		public Rect(float x, float y, float width, float height)
 		{
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
 		}
 	}
 
@@ -89,19 +100,22 @@ namespace UnityEngine
 		public static int height = 768;
 	}
 
-	// each label drawn in the last frame, its text or its texture's name
+	// each label drawn in the last frame, its text or its texture's name, and where it was drawn
 	public static class GUI
 	{
 		public static List<string> labels = new List<string>();
+		public static List<Rect> positions = new List<Rect>();
 
 		public static void Label(Rect position, string text)
 		{
 			labels.Add(text);
+			positions.Add(position);
 		}
 
 		public static void Label(Rect position, Texture image)
 		{
 			labels.Add(image.name);
+			positions.Add(position);
 		}
 	}
 
@@ -117,6 +131,7 @@ namespace UnityEngine
 			destroyed.Clear();
 			Input.held.Clear();
 			GUI.labels.Clear();
+			GUI.positions.Clear();
 			Time.time = 0;
 			Application.quit = false;
 		}
@@ -143,6 +158,7 @@ namespace UnityEngine
 			foreach (var script in scripts)
 				script.Call("Update");
 			GUI.labels.Clear();
+			GUI.positions.Clear();
 			foreach (var script in scripts)
 				script.Call("OnGUI");
 			objects.RemoveAll(destroyed.Contains);
