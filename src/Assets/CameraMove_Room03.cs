@@ -21,9 +21,9 @@ public class CameraMove_Room03 : MonoBehaviour {
 	}
 	
 	//camera controls
-	void OnTriggerEnter(Collider boopity)
+	void OnTriggerEnter(Collider other)
 	{
-		if(boopity.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{
 			myCamera.transform.position = cameraPos;
 			player.gameObject.GetComponent<BasicPlayer>().roomNum = 3;

@@ -18,9 +18,9 @@ public class CameraMove_Room04 : MonoBehaviour {
 	}
 	
 	//camera positions
-	void OnTriggerEnter(Collider boopity)
+	void OnTriggerEnter(Collider other)
 	{
-		if(boopity.gameObject.tag == "Player")
+		if(other.gameObject.tag == "Player")
 		{
 			myCamera.transform.position = cameraPos;
 			player.gameObject.GetComponent<BasicPlayer>().roomNum = 4;
