@@ -21,11 +21,11 @@ public class BallBehaviour : MonoBehaviour {
 		rigidbody.AddRelativeForce (Direction);
 	}
 	
-	void OnCollisionEnter(Collision myCollider)
+	void OnCollisionEnter(Collision collision)
 	{
 		if(name == "GoodBall" || name == "GoodBall(Clone)")
 		{
-			if(myCollider.gameObject.tag == "Player")
+			if(collision.gameObject.tag == "Player")
 			{
 				spawner.GetComponent<BallSpawner>().ballsCollected += 1;
 				Destroy (gameObject);

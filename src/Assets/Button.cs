@@ -15,13 +15,13 @@ public class Button : MonoBehaviour {
 	
 	}
 	
-	void OnCollisionEnter(Collision Bumper)
+	void OnCollisionEnter(Collision collision)
 	{
 		if(!pressed)
 		{
-			if(Bumper.gameObject.tag == "Player")
+			if(collision.gameObject.tag == "Player")
 			{
-				if(Bumper.gameObject.GetComponent<BasicPlayer>().pickedHammerUp)
+				if(collision.gameObject.GetComponent<BasicPlayer>().pickedHammerUp)
 				{
 					pressed = true;
 					gameObject.renderer.material = pressedMat;

@@ -13,11 +13,11 @@ public class HammerPickup : MonoBehaviour {
 	
 	}
 	
-	void OnCollisionEnter(Collision Bumpy)
+	void OnCollisionEnter(Collision collision)
 	{
-		if(Bumpy.gameObject.tag == "Player")
+		if(collision.gameObject.tag == "Player")
 		{
-			Bumpy.gameObject.GetComponent<BasicPlayer>().pickedHammerUp = true;
+			collision.gameObject.GetComponent<BasicPlayer>().pickedHammerUp = true;
 			manager.GetComponent<ButtonDoorManager>().moveWalls = true;
 			Destroy(gameObject);
 		}
